@@ -1,0 +1,9 @@
+namespace Mechanics.Inventory
+{
+    public enum CropTypes
+    {
+        Egg,
+        Bean,
+        Fruit
+    }
+}

@@ -1,0 +1,11 @@
+namespace Mechanics.Tilemap.NonCollectables
+{
+    public enum OverlayUiPrefabs
+    {
+        WateringNeeded,
+        WheatHarvestable,
+        WoodHarvestable,
+        BerryHarvestable,
+        EggHarvestable
+    }
+}

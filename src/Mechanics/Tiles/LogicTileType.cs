@@ -1,0 +1,8 @@
+namespace Mechanics.Tiles
+{
+    public enum LogicTileType
+    {
+        Desert,
+        Oasis
+    }
+}

@@ -1,0 +1,9 @@
+namespace Mechanics.Tiles.LogicTiles
+{
+    public class WaterSourceLogicTile : ALogicTile
+    {
+        public WaterSourceLogicTile() : base()
+        {
+        }
+    }
+}
