@@ -2,8 +2,7 @@ using Managers.Audio;
 using UnityEngine;
 
 /// <summary>
-/// Thin facade over AudioManager; several methods have empty bodies, so calling them plays nothing
-/// even when a clip is assigned.
+/// Thin facade over AudioManager.
 /// </summary>
 public class AudioPlayer : MonoBehaviour
 {
@@ -42,14 +41,17 @@ public class AudioPlayer : MonoBehaviour
 
     public void PlayChickenCollect()
     {
+        AudioManager.Instance.PlaySFX(_chickenCollect);
     }
 
     public void PlayClick()
     {
+        AudioManager.Instance.PlaySFX(_click);
     }
 
     public void PlayGameOver()
     {
+        AudioManager.Instance.PlaySFX(_gameOver);
     }
     
     public void PlayHouseDestroy()
@@ -69,21 +71,26 @@ public class AudioPlayer : MonoBehaviour
 
     public void PlayPlant()
     {
+        AudioManager.Instance.PlaySFX(_plant);
     }
     
     public void PlaySandstorm()
     {
+        AudioManager.Instance.PlaySFX(_sandstorm);
     }
     
     public void PlayTreecoll()
     {
+        AudioManager.Instance.PlaySFX(_treecoll);
     }
     
     public void PlayWater()
     {
+        AudioManager.Instance.PlaySFX(_water);
     }
     
     public void PlaySeed()
     {
+        AudioManager.Instance.PlaySFX(_seed);
     }
 }

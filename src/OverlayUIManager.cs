@@ -141,10 +141,8 @@ public class OverlayUIManager : MonoBehaviour
         
         public override int GetHashCode()
         {
-            // Hashes the position text plus the enum name; this includes z, so two keys that
-            // Equals treats as equal because they differ only in z can hash differently and fail
-            // to match.
-            return (Position + Prefab.ToString()).GetHashCode();
+            // Hashes x, y and the icon type; z is left out, as Equals leaves it out.
+            return (Position.x, Position.y, Prefab).GetHashCode();
         }
     }
 }
