@@ -31,11 +31,10 @@ namespace UnityEngine
         }
 
         /// <summary>Fills serialized fields, as a loaded scene does.</summary>
-        public static T Fill<T>(T target, params (string field, object value)[] fields)
+        public static void Fill(Object target, params (string field, object value)[] fields)
         {
             foreach (var (field, value) in fields)
                 target.GetType().GetField(field, Members).SetValue(target, value);
-            return target;
         }
 
         /// <summary>Gives a UI object a screen rectangle; objects placed later lie on top.</summary>
