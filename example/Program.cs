@@ -45,7 +45,7 @@ static void Call(object target, string member, string[] args)
     if (method != null)
     {
         var result = method.Invoke(target,
-            method.GetParameters().Select((p, i) => Convert.ChangeType(args[i], p.ParameterType)).ToArray());
+            method.GetParameters().Select((p, i) => Parse(args[i], p.ParameterType)).ToArray());
         if (method.ReturnType != typeof(void))
             Console.WriteLine($"{member}: {result}");
         return;
@@ -55,5 +55,16 @@ static void Call(object target, string member, string[] args)
     if (args.Length == 0)
         Console.WriteLine($"{member}: {property.GetValue(target)}");
     else
-        property.SetValue(target, Convert.ChangeType(args[0], property.PropertyType));
+        property.SetValue(target, Parse(args[0], property.PropertyType));
+}
+
+// A bool or number, an enum's member name, or a cell as "x,y,z".
+static object Parse(string text, Type type)
+{
+    if (type.IsEnum)
+        return Enum.Parse(type, text);
+    if (type != typeof(Vector3Int))
+        return Convert.ChangeType(text, type);
+    var cell = text.Split(',').Select(int.Parse).ToArray();
+    return new Vector3Int(cell[0], cell[1], cell[2]);
 }
